@@ -1,0 +1,8 @@
+public enum Task
+{
+	/// <summary>
+	/// Default value, meaning no task is set.
+	/// </summary>
+	none,
+	DrivingTask
+}
