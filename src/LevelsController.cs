@@ -53,7 +53,7 @@ public class LevelsController : MonoBehaviour {
 
     public void SetTasks(GameObject currentLevelObject) {
 
-        // One extra slot holds a trailing Task.none after the real tasks.
+        // One extra slot holds a trailing Task.areAllTasks after the real tasks.
         m_level.m_Tasks = new Task[currentLevelObject.transform.childCount + 1];
         m_level.m_TaskObjects = new GameObject[currentLevelObject.transform.childCount + 1];
 
@@ -75,8 +75,8 @@ public class LevelsController : MonoBehaviour {
          
         }
 
-        // Sentinel entry marking the end of the task list.
-        m_level.m_Tasks[currentLevelObject.transform.childCount] = Task.none;
+        // Sentinel entry marking the end of the task list, which Level reads as areAllTasksComplete.
+        m_level.m_Tasks[currentLevelObject.transform.childCount] = Task.areAllTasks;
     }
 
 

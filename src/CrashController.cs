@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CrashController : MonoBehaviour {
+
+	public void Crash()
+	{
+		LevelsUIManager.instance.ShowHealthRewardedVideoScreen ();
+	}
+}
