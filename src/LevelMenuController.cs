@@ -234,6 +234,7 @@ public class LevelMenuController : MonoBehaviour {
 
     public void WatchVideo()
     {
+        ConsoliAds.Instance.ShowRewardedVideo(gameObject, "HeyzapAndroidOnRewardedVideoComplete", "HeyzapAndroidOnRewardedVideoFailedToShow");
     }
 
 

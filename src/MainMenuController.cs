@@ -112,7 +112,7 @@ public class MainMenuController : MonoBehaviour
 
     public void SetSteeringMode(int _steeringMode)
     {
-
+        HighlightSelectedSteeringOption(_steeringMode);
     }
 
 

@@ -71,6 +71,9 @@ public class VehicleMenuController : MonoBehaviour {
 		// Vehicle 0 is always marked owned.
 		PlayerPrefs.SetInt ("Vehicle" + 0, 1);
 		settingPlayerCash ();
+		foreach (VehicleInfo vehicleObject in vehicleObjects) {
+			vehicleObject.Initialize ();
+		}
 		// current_vehicle is read from prefs and must be a valid index into set_vehicle_cash and
 		// vehicleObjects.
 		vehicleBtnAction(current_vehicle);
@@ -120,6 +123,7 @@ public class VehicleMenuController : MonoBehaviour {
 	public void lockingUnlocking()
 	{
 		LockImage.SetActive (true);
+		buyButton.SetActive (true);
 		NextLevelButton.GetComponent<Button> ().interactable = false;
 		if (PlayerPrefs.GetInt ("Vehicle" + current_selected_vehicle) == 1 || set_vehicle_cash[current_selected_vehicle] == 0) {
 			LockImage.SetActive (false);
@@ -142,6 +146,7 @@ public class VehicleMenuController : MonoBehaviour {
 	public void EarnFreeCash()
 	{
 		Debug.LogWarning ("VideoCash");
+		ConsoliAds.Instance.ShowRewardedVideo (gameObject, "GetCashReward", "NoCashRewardForUser");
 	}
 	#endregion
 	public void CloseUnlockPreviousDialog()
@@ -224,7 +229,10 @@ public class VehicleMenuController : MonoBehaviour {
 	public void vehicleBtnAction(int val)
 	{
 		vehicle_cash.text = set_vehicle_cash[val].ToString();
+		// The vehicle on show drives off by its leave waypoints and the chosen one comes in.
+		StartCoroutine (vehicleObjects [current_selected_vehicle].MoveOnLeaveWaypoints (speed));
 		current_selected_vehicle = val;
+		StartCoroutine (vehicleObjects [val].MoveOnEnterWaypoints (speed));
 		for (int i = 0; i < vehicleObjects.Length; i++) {
 			vehicleObjects [i].vehicles3d.SetActive (i == val);
 		}
@@ -278,6 +286,7 @@ public class VehicleMenuController : MonoBehaviour {
 		current_selected_vehicle = val;
 		settingVehicleProperties (val);
 		detectVehiclePurchased (val);
+		ConsoliAds.Instance.ShowRewardedVideo (gameObject, "GetVehicleReward", "NoVehicleRewardForUser");
 	}
 
 	private void detectVehiclePurchased(int val)
@@ -334,5 +343,6 @@ public class VehicleMenuController : MonoBehaviour {
 	}
 	public void WatchVideoforBuggyCar()
 	{
+		ConsoliAds.Instance.ShowRewardedVideo (gameObject, "GetBuggyCarReward", "NoVehicleRewardForUser");
 	}
 }
