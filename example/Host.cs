@@ -32,6 +32,7 @@ public static class Host
 		Engine.RegisterScene (0, Scenes.MainMenu);
 		Engine.RegisterScene (1, Scenes.LevelSelection);
 		Engine.RegisterScene (2, Scenes.VehicleSelection);
+		Engine.RegisterScene (3, Scenes.Race);
 		UnityEngine.SceneManagement.SceneManager.LoadScene (0);
 		Settle ();
 	}

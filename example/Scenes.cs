@@ -47,6 +47,14 @@ public static partial class Scenes
 		return soundManager;
 	}
 
+	static GameObject MainCamera()
+	{
+		GameObject camera = Make ("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera> ();
+		return camera;
+	}
+
 	public static void MainMenu()
 	{
 		Make ("SceneController").AddComponent<SceneController> ();
@@ -105,9 +113,7 @@ public static partial class Scenes
 	public static void VehicleSelection()
 	{
 		Sound ();
-		GameObject camera = Make ("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera> ();
+		GameObject camera = MainCamera ();
 		GameObject canvas = Make ("Canvas");
 		VehicleMenuController vehicleMenu = Make ("VehicleMenu", canvas).AddComponent<VehicleMenuController> ();
 		vehicleMenu.main_camera = camera;

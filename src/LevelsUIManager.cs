@@ -410,9 +410,11 @@ public class LevelsUIManager : MonoBehaviour
 
     public void WatchVideo()
     {
+        ConsoliAds.Instance.ShowRewardedVideo(gameObject, "GetReward", "NoRewardForUser");
     }
     public void WatchHealthVideo()
     {
+        ConsoliAds.Instance.ShowRewardedVideo(gameObject, "GetHealthReward", "NoHealthRewardForUser");
     }
 
 

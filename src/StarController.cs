@@ -44,8 +44,31 @@ public class StarController : MonoBehaviour {
     }
 
 
+    /// <summary>
+    /// Keeps the best count per level as stars + 1, which the level menu reads back minus one.
+    /// </summary>
     public void SaveStars()
     {
+        if (PlayerPrefs.GetInt("StarLevel" + (levelNumber + 1)) < StarCount + 1)
+        {
+            PlayerPrefs.SetInt("StarLevel" + (levelNumber + 1), StarCount + 1);
+        }
+
+        if (GameController.instance.m_levelController.shouldShowLevelCompleteStars)
+        {
+            if (StarCount >= 1)
+            {
+                PlayStar1();
+            }
+            if (StarCount >= 2)
+            {
+                PlayStar2();
+            }
+            if (StarCount >= 3)
+            {
+                PlayStar3();
+            }
+        }
     }
 
  

@@ -147,16 +147,18 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		// This object first, whatever its state, then its children depth first: only active ones
+		// unless includeInactive.
 		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{
-			if (!includeInactive && !activeInHierarchy)
-			{
-				return default(T);
-			}
 			T found = GetComponent<T>();
 			for (int i = 0; found == null && i < transform.childCount; i++)
 			{
-				found = transform.GetChild(i).gameObject.GetComponentInChildren<T>(includeInactive);
+				GameObject child = transform.GetChild(i).gameObject;
+				if (includeInactive || child.activeInHierarchy)
+				{
+					found = child.GetComponentInChildren<T>(includeInactive);
+				}
 			}
 			return found;
 		}
