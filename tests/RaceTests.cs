@@ -156,6 +156,8 @@ public class RaceTests
 		// Level 1 starts at 0.
 		Assert.Equal (((int)player.Position).ToString (), Play.Text ("Distance"));
 
+		// No video is available, so the game-over screen comes back.
+		LevelsUIManager.instance.DeactiveScreen (ScreenName.GameOverScreen);
 		Play.Run ("LevelsUIManager.WatchHealthVideo");
 		Assert.True (ScreenShown (ScreenName.GameOverScreen));
 		float crashPosition = player.Position;
