@@ -61,6 +61,7 @@ public static partial class Scenes
 		SoundManager soundManager = Sound ();
 		GameObject canvas = Make ("Canvas");
 		MainMenuController mainMenu = Make ("MainMenu", canvas).AddComponent<MainMenuController> ();
+		Label ("Cash", canvas).gameObject.AddComponent<SetUICash> ();
 		mainMenu.SettingScreen = Make ("SettingScreen", canvas);
 		mainMenu.ExitScreen = Make ("ExitScreen", canvas);
 		mainMenu.RemoveAdsButton = Make ("RemoveAdsButton", canvas);

@@ -26,6 +26,15 @@ public class MainMenuTests
 	}
 
 	[Fact]
+	public void CashLabelShowsTheSavedCash()
+	{
+		Play.Start ("PlayerCash", "1500");
+		Assert.Equal ("1500", Play.Text ("Cash"));
+		Play.Run ("MainMenuController.Play", "LevelMenuController.NextScene", "VehicleMenuController.GetCashReward", "VehicleMenuController.PreviousScene", "LevelMenuController.PreviousScene");
+		Assert.Equal ("4500", Play.Text ("Cash"));
+	}
+
+	[Fact]
 	public void PlayLoadsLevelSelection()
 	{
 		Play.Start ();
