@@ -214,9 +214,7 @@ public class LevelMenuController : MonoBehaviour {
     }
     public void buttonPointerUp(int levelNo)
     {
-        // Releasing a button selects level 22; LevelIndicatorSelected needs a child for every
-        // level index reached in the loop.
-        selected = 22;
+        selected = levelNo;
         LockView();
     }
 

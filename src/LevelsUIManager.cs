@@ -383,7 +383,7 @@ public class LevelsUIManager : MonoBehaviour
     public void DismissHealthRewardedVideoScreen()
     {
         Resume();
-        LevelsUIManager.instance.LockScreens(ScreenName.TimesUpScreen, true);
+        LevelsUIManager.instance.LockScreens(ScreenName.GameOverScreen, true);
     }
 
 

@@ -29,6 +29,9 @@ public class LevelSelectionTests
 		Assert.Equal (2, SceneController.instance.currentLevel);
 		Play.Run ("LevelMenuController.SelectLevel 5");
 		Assert.False (Play.Shown ("PlayButton"));
+		Play.Run ("LevelMenuController.buttonPointerDown 1", "LevelMenuController.buttonPointerUp 1");
+		Assert.True (CardShows (1, "Selected") && Play.Shown ("PlayButton"));
+		Assert.Equal (1, SceneController.instance.currentLevel);
 
 		Play.Run ("LevelMenuController.NextScene");
 		Assert.Equal (2, Play.Scene);
