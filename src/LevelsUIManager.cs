@@ -437,8 +437,8 @@ public class LevelsUIManager : MonoBehaviour
 
 
 
-    [SpaceAttribute(10f)]
-    [HeaderAttribute("Camera Buttons")]
+    [Space(10)]
+    [Header("Camera Buttons")]
     public CameraAngles CameraButtonsSelected;
 
     public void RateUsScreen()
