@@ -128,7 +128,7 @@ public class LevelsController : MonoBehaviour {
                 }
 
                 // Stars are shown for every level except the last one.
-                shouldShowLevelCompleteStars = !(currentLevel == totalLevels) ? true : false;
+                shouldShowLevelCompleteStars = currentLevel != totalLevels;
 
                 GameController.instance.GetComponentInChildren<StarController>().SaveStars();
                 _timerScript.SetLevelCompleteTime();
