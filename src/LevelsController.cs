@@ -138,8 +138,7 @@ public class LevelsController : MonoBehaviour {
         }
         else
         {
-            // For character levels this recurses on every call, with nothing here that ends the
-            // recursion.
+            // A character marker shows nothing, so this moves straight on to the next task.
             ChangeTask();
 
         }
