@@ -20,8 +20,8 @@ public class VehicleInfo
 	public Transform WaypointLeaveParent;
 	Transform[] WaypointsEnter;
 	Transform[] WaypointsLeave;
-	bool process1 = false;
-	bool process2 = false;
+	bool isEntering = false;
+	bool isLeaving = false;
 	Transform m_transform;
 	float speed = 7.0f;
 
@@ -64,12 +64,12 @@ public class VehicleInfo
 	public IEnumerator MoveOnEnterWaypoints(float _speed)
 	{
 		Transform[] waypoints = WaypointsEnter;
-		// This flag and process1 stop the enter and leave paths from moving the same transform at
+		// isLeaving and isEntering stop the enter and leave paths from moving the same transform at
 		// once.
-		while (process2) {
+		while (isLeaving) {
 			yield return 0;
 		}
-		process1 = true;
+		isEntering = true;
 		ResetVehicle ();
 		GotoNextPoint (waypoints);
 		while(currentWaypointIndex<waypoints.Length)
@@ -83,7 +83,7 @@ public class VehicleInfo
 			}
 			yield return 0;
 		}
-		process1 = false;
+		isEntering = false;
 	}
 	/// <summary>
 	/// Mirrors MoveOnEnterWaypoints for the leave path and waits until any enter run has finished.
@@ -92,10 +92,10 @@ public class VehicleInfo
 	{
 		Transform[] waypoints = WaypointsLeave;
 
-		while (process1) {
+		while (isEntering) {
 			yield return 0;
 		}
-		process2 = true;
+		isLeaving = true;
 		ResetVehicle ();
 		GotoNextPoint (waypoints);
 		while(currentWaypointIndex<waypoints.Length)
@@ -107,7 +107,7 @@ public class VehicleInfo
 			}
 			yield return 0;
 		}
-		process2 = false;
+		isLeaving = false;
 	}
 	void ResetVehicle()
 	{
