@@ -161,7 +161,7 @@ public class VehicleMenuController : MonoBehaviour {
 	public void unlockVehicle(int val)
 	{
 		int indexCheck = 0;
-		bool iscampleted = false;
+		bool isCompleted = false;
 
 		for (int i = 0; i < vehicles_images.Length; i++) {
 
@@ -179,7 +179,7 @@ public class VehicleMenuController : MonoBehaviour {
 						settingPlayerCash ();
 						lockingUnlocking ();
 					}
-					iscampleted = true;
+					isCompleted = true;
 				}
 			}
 		}
@@ -187,7 +187,7 @@ public class VehicleMenuController : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Vehicle" + (vehicles_images.Length - 1)) == 1) {
 			PlayerPrefs.SetInt ("UnlockVehicles", 1);
 		}
-		if (!iscampleted) {
+		if (!isCompleted) {
 			LockScreens ();
 			unlock_previous_panel.SetActive (true);
 		}
